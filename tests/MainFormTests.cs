@@ -24,6 +24,7 @@ public class MainFormTests : IDisposable
     public void Dispose()
     {
         _form.Dispose();
+        Directory.Delete(_folder, true);
     }
 
     private string FileIn(string name)
