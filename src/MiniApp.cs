@@ -6,7 +6,7 @@ using Evberex.MiniCompiler;
 /// Holds the settings for one build, edited as properties. The Category and Description attributes
 /// group and label each property in the grid.
 /// </summary>
-[DefaultProperty("AppName")]
+[DefaultProperty("AssemblyTitle")]
 public class MiniApp
 {
     private string _assemblyTitle = "MyApp";
