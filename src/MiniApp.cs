@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Evberex.MiniCompiler;
 
 /// <summary>
 /// Holds the settings for one build, edited as properties. The Category and Description attributes

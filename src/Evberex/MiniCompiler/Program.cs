@@ -1,7 +1,6 @@
 #region Using Directives
 using System;
 using System.Windows.Forms;
-using Evberex.MiniCompiler;
 #endregion
 
 namespace Evberex.MiniCompiler
